@@ -50,6 +50,8 @@ public class SF_oS_MOTION_Data_Speed {
     public SF_oS_PROFILE_IN_4Byte SF_oS_PROFILE_IN_4Byte_1;
     
     public SF_oS_MOTION_Data_Speed() {
+        this.SF_oS_PROFILE_IN_2Byte_2 = new SF_oS_PROFILE_IN_2Byte();
+        this.SF_oS_PROFILE_IN_4Byte_1 = new SF_oS_PROFILE_IN_4Byte();
     }
     
     [__FieldAttribute(FieldType.Constant, 0, 0, 0, false)]
@@ -59,23 +61,23 @@ public class SF_oS_MOTION_Data_Speed {
     [__FieldAttribute(FieldType.Constant, 0, 0, 0, false)]
     public static Boolean __CONST_SAFEBOOL_0;
     [__FieldAttribute(FieldType.Constant, 1, 0, 0, false)]
-    public static Byte __CONST_SAFEBYTE_1;
+    public static Byte __CONST_SAFEBYTE_1 = 1;
     [__FieldAttribute(FieldType.Constant, 8, 0, 0, false)]
-    public static Byte __CONST_SAFEBYTE_8;
+    public static Byte __CONST_SAFEBYTE_8 = 8;
     [__FieldAttribute(FieldType.Constant, 9, 0, 0, false)]
-    public static Byte __CONST_SAFEBYTE_9;
+    public static Byte __CONST_SAFEBYTE_9 = 9;
     [__FieldAttribute(FieldType.Constant, 0, 0, 0, false)]
     public static Int32 __CONST_SAFEDINT_0;
     [__FieldAttribute(FieldType.Constant, -1, 0, 0, false)]
-    public static Int16 __CONST_SAFEINT_M1;
+    public static Int16 __CONST_SAFEINT_M1 = -1;
     [__FieldAttribute(FieldType.Constant, 0, 0, 0, false)]
     public static UInt16 __CONST_WORD_0;
     [__FieldAttribute(FieldType.Constant, 32768, 0, 0, false)]
-    public static UInt16 __CONST_WORD_32768;
+    public static UInt16 __CONST_WORD_32768 = 32768;
     [__FieldAttribute(FieldType.Constant, 32769, 0, 0, false)]
-    public static UInt16 __CONST_WORD_32769;
+    public static UInt16 __CONST_WORD_32769 = 32769;
     [__FieldAttribute(FieldType.Constant, 49153, 0, 0, false)]
-    public static UInt16 __CONST_WORD_49153;
+    public static UInt16 __CONST_WORD_49153 = 49153;
     public void __coldstart() {
         Activate = __CONST_BOOL_0;
         DiagCode = __CONST_WORD_0;
