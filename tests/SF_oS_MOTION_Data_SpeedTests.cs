@@ -20,6 +20,14 @@ public class SF_oS_MOTION_Data_SpeedTests {
         return block;
     }
 
+    private static void AssertOutputs(SF_oS_MOTION_Data_Speed block, Boolean ready, Boolean error, UInt16 diagCode, Boolean is4Byte, Int32 speed) {
+        Assert.Equal(ready, block.Ready);
+        Assert.Equal(error, block.Error);
+        Assert.Equal(diagCode, block.DiagCode);
+        Assert.Equal(is4Byte, block.S_Is4Byte);
+        Assert.Equal(speed, block.S_Speed_4Byte);
+    }
+
     [Fact]
     public void ColdStartResetsAxisOutputsAndNestedBlocks() {
         SF_oS_MOTION_Data_Speed block = RunCycle(11, true, null, 150000);
@@ -29,11 +37,7 @@ public class SF_oS_MOTION_Data_SpeedTests {
 
         Assert.Equal(-1, block.S_AxisID);
         Assert.False(block.Activate);
-        Assert.False(block.Ready);
-        Assert.False(block.Error);
-        Assert.Equal(0, block.DiagCode);
-        Assert.False(block.S_Is4Byte);
-        Assert.Equal(0, block.S_Speed_4Byte);
+        AssertOutputs(block, false, false, 0, false, 0);
         Assert.Equal(0, block.SF_oS_PROFILE_IN_2Byte_2.DiagCode);
         Assert.Equal(0, block.SF_oS_PROFILE_IN_4Byte_1.DiagCode);
     }
@@ -42,32 +46,20 @@ public class SF_oS_MOTION_Data_SpeedTests {
     public void FourByteProfileSelected() {
         SF_oS_MOTION_Data_Speed block = RunCycle(12, true, null, 150000);
 
-        Assert.True(block.Ready);
-        Assert.False(block.Error);
-        Assert.Equal(0x8000, block.DiagCode);
-        Assert.True(block.S_Is4Byte);
-        Assert.Equal(150000, block.S_Speed_4Byte);
+        AssertOutputs(block, true, false, 0x8000, true, 150000);
     }
 
     [Fact]
     public void TwoByteProfileSelected() {
         SF_oS_MOTION_Data_Speed block = RunCycle(13, true, -1200, null);
 
-        Assert.True(block.Ready);
-        Assert.False(block.Error);
-        Assert.Equal(0x8000, block.DiagCode);
-        Assert.False(block.S_Is4Byte);
-        Assert.Equal(-1200, block.S_Speed_4Byte);
+        AssertOutputs(block, true, false, 0x8000, false, -1200);
     }
 
     [Fact]
     public void FaultWhenAxisSendsNeitherOrBothProfiles() {
         foreach (SF_oS_MOTION_Data_Speed block in new[] { RunCycle(14, true, null, null), RunCycle(15, true, 5, 6) }) {
-            Assert.True(block.Ready);
-            Assert.True(block.Error);
-            Assert.Equal(0xC001, block.DiagCode);
-            Assert.False(block.S_Is4Byte);
-            Assert.Equal(0, block.S_Speed_4Byte);
+            AssertOutputs(block, true, true, 0xC001, false, 0);
         }
     }
 
@@ -75,10 +67,6 @@ public class SF_oS_MOTION_Data_SpeedTests {
     public void NotActivatedReportsNoErrorThoughFaultConditionHolds() {
         SF_oS_MOTION_Data_Speed block = RunCycle(16, false, null, 150000);
 
-        Assert.False(block.Ready);
-        Assert.False(block.Error);
-        Assert.Equal(0x0000, block.DiagCode);
-        Assert.False(block.S_Is4Byte);
-        Assert.Equal(0, block.S_Speed_4Byte);
+        AssertOutputs(block, false, false, 0x0000, false, 0);
     }
 }
