@@ -99,7 +99,6 @@ public class SF_oS_MOTION_Data_Speed {
         Boolean __COIL_LOCAL_11;
         Boolean __KOP_STACK_3_7;
         Boolean __KOP_BLOCK_RESULT_7;
-        Boolean __KOP_BLOCK_RESULT_21;
         UInt16 R3_704;
         UInt16 R3_464;
         UInt16 R3_1504;
@@ -126,17 +125,16 @@ public class SF_oS_MOTION_Data_Speed {
         // True only when the 2 byte block's DiagCode equals R3_704 and the 4 byte block's DiagCode
         // equals R3_464; this result selects the 4 byte path.
         __KOP_BLOCK_RESULT_7 = ((R3_704 == R3_1314) & (R3_464 == R3_1504));
-        __KOP_BLOCK_RESULT_21 = __KOP_BLOCK_RESULT_7;
         // The XNOR is true when both diag patterns hold or when neither holds, so the outcome is
         // decided only when exactly one pattern matches. Any Error from either profile block also
         // forces this fault condition.
         __KOP_STACK_3_7 = !(__KOP_BLOCK_RESULT_7 ^ ((R3_704 == R3_1504) & (R3_464 == R3_1314))) | (this.SF_oS_PROFILE_IN_2Byte_2.Error | this.SF_oS_PROFILE_IN_4Byte_1.Error);
         // While the fault condition is set, S_Is4Byte is fed the constant rather than the
         // selection result.
-        S_Is4Byte = ACTF.__ACTF(__KOP_STACK_3_7, __CONST_SAFEBOOL_0, __KOP_BLOCK_RESULT_21);
+        S_Is4Byte = ACTF.__ACTF(__KOP_STACK_3_7, __CONST_SAFEBOOL_0, __KOP_BLOCK_RESULT_7);
         // The speed comes from the 4 byte input when the 4 byte pattern matched, otherwise from
         // the 2 byte input. Under the fault condition it is fed the zero constant instead.
-        S_Speed_4Byte = ACTF.__ACTF(__KOP_STACK_3_7, __CONST_SAFEDINT_0, ACTF.__ACTF(__KOP_BLOCK_RESULT_21, this.SF_oS_PROFILE_IN_4Byte_1.S_VendorIN_4Byte, this.SF_oS_PROFILE_IN_2Byte_2.S_VendorIN_2Byte));
+        S_Speed_4Byte = ACTF.__ACTF(__KOP_STACK_3_7, __CONST_SAFEDINT_0, ACTF.__ACTF(__KOP_BLOCK_RESULT_7, this.SF_oS_PROFILE_IN_4Byte_1.S_VendorIN_4Byte, this.SF_oS_PROFILE_IN_2Byte_2.S_VendorIN_2Byte));
         // Error is raised only while Activate is set, so an inactive block never reports an error
         // even if the fault condition holds.
         __COIL_LOCAL_11 = __KOP_STACK_3_7 && Activate;
