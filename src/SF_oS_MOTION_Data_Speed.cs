@@ -99,12 +99,12 @@ public class SF_oS_MOTION_Data_Speed {
         Boolean __COIL_LOCAL_11;
         Boolean __KOP_STACK_3_7;
         Boolean __KOP_BLOCK_RESULT_7;
-        UInt16 R3_704;
-        UInt16 R3_464;
-        UInt16 R3_1504;
+        UInt16 DiagCode_NotSent;
+        UInt16 DiagCode_Sent;
+        UInt16 DiagCode_4Byte;
         
-        R3_704 = __CONST_WORD_32769;
-        R3_464 = ACTF.__ACTF(Activate, __CONST_WORD_32768, __CONST_WORD_0);
+        DiagCode_NotSent = __CONST_WORD_32769;
+        DiagCode_Sent = ACTF.__ACTF(Activate, __CONST_WORD_32768, __CONST_WORD_0);
         // Both profile blocks are run on every call before their DiagCodes are read, so all the
         // comparisons below use values from this call.
         this.SF_oS_PROFILE_IN_2Byte_2.Activate = Activate;
@@ -114,21 +114,21 @@ public class SF_oS_MOTION_Data_Speed {
         // here and 9 for the 4 byte block.
         this.SF_oS_PROFILE_IN_2Byte_2.S_FunctionSetID = __CONST_SAFEBYTE_8;
         this.SF_oS_PROFILE_IN_2Byte_2.__SF_oS_PROFILE_IN_2Byte();
-        UInt16 R3_1314;
-        R3_1314 = this.SF_oS_PROFILE_IN_2Byte_2.DiagCode;
+        UInt16 DiagCode_2Byte;
+        DiagCode_2Byte = this.SF_oS_PROFILE_IN_2Byte_2.DiagCode;
         this.SF_oS_PROFILE_IN_4Byte_1.Activate = Activate;
         this.SF_oS_PROFILE_IN_4Byte_1.S_ProfileID = __CONST_SAFEBYTE_1;
         this.SF_oS_PROFILE_IN_4Byte_1.S_InstanceID = S_AxisID;
         this.SF_oS_PROFILE_IN_4Byte_1.S_FunctionSetID = __CONST_SAFEBYTE_9;
         this.SF_oS_PROFILE_IN_4Byte_1.__SF_oS_PROFILE_IN_4Byte();
-        R3_1504 = this.SF_oS_PROFILE_IN_4Byte_1.DiagCode;
-        // True only when the 2 byte block's DiagCode equals R3_704 and the 4 byte block's DiagCode
-        // equals R3_464; this result selects the 4 byte path.
-        __KOP_BLOCK_RESULT_7 = ((R3_704 == R3_1314) & (R3_464 == R3_1504));
+        DiagCode_4Byte = this.SF_oS_PROFILE_IN_4Byte_1.DiagCode;
+        // True only when the 2 byte block's DiagCode equals DiagCode_NotSent and the 4 byte block's
+        // DiagCode equals DiagCode_Sent; this result selects the 4 byte path.
+        __KOP_BLOCK_RESULT_7 = ((DiagCode_NotSent == DiagCode_2Byte) & (DiagCode_Sent == DiagCode_4Byte));
         // The XNOR is true when both diag patterns hold or when neither holds, so the outcome is
         // decided only when exactly one pattern matches. Any Error from either profile block also
         // forces this fault condition.
-        __KOP_STACK_3_7 = !(__KOP_BLOCK_RESULT_7 ^ ((R3_704 == R3_1504) & (R3_464 == R3_1314))) | (this.SF_oS_PROFILE_IN_2Byte_2.Error | this.SF_oS_PROFILE_IN_4Byte_1.Error);
+        __KOP_STACK_3_7 = !(__KOP_BLOCK_RESULT_7 ^ ((DiagCode_NotSent == DiagCode_4Byte) & (DiagCode_Sent == DiagCode_2Byte))) | (this.SF_oS_PROFILE_IN_2Byte_2.Error | this.SF_oS_PROFILE_IN_4Byte_1.Error);
         // While the fault condition is set, S_Is4Byte is fed the constant rather than the
         // selection result.
         S_Is4Byte = ACTF.__ACTF(__KOP_STACK_3_7, __CONST_SAFEBOOL_0, __KOP_BLOCK_RESULT_7);
